@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="PicrossNetUpdate.asmx.cs" Class="PicrossNetUpdate.PicrossNetUpdate" %>
